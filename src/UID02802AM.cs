@@ -1057,6 +1057,7 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("VQT_NO", _Entity.VQT_NO);
 			
 			// ZZDataPermission
+			_DataPermission.TABLE_NAME = "VQTHDTM";
 			_DataPermission.UpdateCondition(objCondition);
 			
             EntityObject objEntity = (EntityObject)Trans.RetrieveEntity(objRetrieveEntity);
