@@ -107,20 +107,28 @@ namespace Ixlelin.Framework
 
 		public void DataAccessRight()
 		{
-			List<VContexts> objRows = Trans.Select("SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4, SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT FROM ZZDATARIGHT WHERE TABLE_NAME = @p0 AND LOGON_ID = @p1", TABLE_NAME, ZZLOGON_ID);
-			ACCESS_AUTH = objRows.Count > 0 ? objRows[0] : new VContexts();
+			ACCESS_AUTH = Rights();
 		}
 
 		public void AccessCondition(Condition objCondition)
 		{
-			DataAccessRight();
+			VContexts objRights = Rights();
 			for (int i = 1; i <= 6; i++)
 			{
-				if (ACCESS_AUTH.getValue("SECURITY_CODE" + i) != "")
+				if (objRights.getValue("SECURITY_CODE" + i) != "")
 				{
-					objCondition.Equals("ZSECURITY_CODE" + i, ACCESS_AUTH.getValue("SECURITY_CODE" + i));
+					objCondition.Equals("ZSECURITY_CODE" + i, objRights.getValue("SECURITY_CODE" + i));
 				}
 			}
+		}
+
+		/// <summary>
+		/// The user's ZZDATARIGHT row for TABLE_NAME, empty where there is none.
+		/// </summary>
+		private VContexts Rights()
+		{
+			List<VContexts> objRows = Trans.Select("SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4, SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT FROM ZZDATARIGHT WHERE TABLE_NAME = @p0 AND LOGON_ID = @p1", TABLE_NAME, ZZLOGON_ID);
+			return objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 
 		public void UpdateCondition(Condition objCondition)
