@@ -623,7 +623,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows queryRows = new QueryRows(Trans);
             queryRows.CommandText = objQuery.SQLStatement;
-            queryRows.Top = 10;
+            queryRows.Top = objEventArgs.Top;
             queryRows.Open();
 
             // Wxf
@@ -1188,6 +1188,7 @@ namespace Ixlelin.UserPanel
             {
                 if (objEntity.Verified)
                 {
+                    if (((VQTHDTMEntity)objEntity).ODTP_STATUS == "A") { throw new LogisticException("VQT_NO", "Posted", _Entity.VQT_NO); }
                     Trans.DeleteEntity(objEntity);
 
                     // VQTDTL

@@ -125,9 +125,9 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "VQT_NO"; /* as PK_QUOTATION_NO */
 
                     _UID02802AV.ZZPanels["UID02802A", "lookup"] = _UID02802AV.ZZLookup;
-                    // This stores the lookup text, not "VQT_NO", as the column; an ACTIVETAB
-                    // restore then sets ZZWebOption to that text.
-                    _UID02802AV.ZZPanels["UID02802A", "column"] = _UID02802AV.ZZLookup;
+                    // The empty option is stored as the column, so that a restored tab takes this
+                    // same branch again.
+                    _UID02802AV.ZZPanels["UID02802A", "column"] = _UID02802AV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")
@@ -394,8 +394,8 @@ namespace Ixlelin.UserPanel
                 /* -- add the business logistic checker or model ------- */
                 _UID02802AV.Exceptions.Add(ex);
 
-                // Business exceptions are added to the view so the user sees them. Any other
-                // exception is only logged.
+                // Business exceptions are added to the view as they are; any other exception is
+                // added below as a SystemError, so the page does not show a failure as success.
                 ZZTrace.Error(ZFILE_NAME, ex);
                 // A failing rollback is caught so it cannot replace the first error or skip the
                 // finally block.
@@ -407,6 +407,7 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception ex)
             {
+                _UID02802AV.Exceptions.Add(new LogisticException("UID02802A", "SystemError", ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
 
 				try {
@@ -418,9 +419,11 @@ namespace Ixlelin.UserPanel
 	 		finally
 	 		{
                 // The transaction is closed whether the handler committed or not. If the
-                // StreamContext constructor threw, base.Trans may be null or left over from
-                // before.
-                base.Trans.Close();
+                // StreamContext constructor threw, there is none to close.
+                if (base.Trans != null)
+                {
+                    base.Trans.Close();
+                }
 
                 ZZTrace.Debug(ZFILE_NAME, "Finally");
             }

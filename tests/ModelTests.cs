@@ -192,6 +192,12 @@ namespace UID02802A.Tests
 			Assert.Empty(Exceptions);
 			Assert.Equal("VQ0000000002", Field("VQT_NO"));
 			Assert.Equal(0, Sql("SELECT COUNT(*) FROM VQTHDTM WHERE VQT_NO = 'VQ0000000001'") + Sql("SELECT COUNT(*) FROM VQTDTLM WHERE VQT_NO = 'VQ0000000001'") + Sql("SELECT COUNT(*) FROM VQTMITM WHERE VQT_NO = 'VQ0000000001'"));
+
+			Sql("UPDATE VQTHDTM SET ODTP_STATUS = 'A'");
+			Assert.Equal(new[] { "VQT_NO Posted VQ0000000002" }, Post("DELETE", "VIEW").Exceptions);
+			Sql("UPDATE VQTHDTM SET ODTP_STATUS = 'Draft'; ALTER TABLE VQTMITM RENAME TO VQTMITM_AWAY");
+			Assert.StartsWith("UID02802A SystemError", Assert.Single(Post("DELETE", "VIEW").Exceptions));
+			Sql("ALTER TABLE VQTMITM_AWAY RENAME TO VQTMITM");
 			Assert.Equal(3, Sql("SELECT COUNT(*) FROM VQTHDTM") + Sql("SELECT COUNT(*) FROM VQTDTLM") + Sql("SELECT COUNT(*) FROM VQTMITM"));
 		}
 
@@ -214,6 +220,13 @@ namespace UID02802A.Tests
 			Wxf objWxf = objModel.Search(objArgs, new UID02802AE()).Wxf;
 			Assert.Single(objWxf.Rows);
 			Assert.Equal("VQ0000000003", objWxf.Rows[0]["VQT_NO"]);
+			for (int i = 4; i <= 12; i++)
+			{
+				Quotation("VQ" + i.ToString("D10"), "V02");
+			}
+			objArgs.Top = 11;
+			objArgs.Data["V2"] = "";
+			Assert.Equal(11, objModel.Search(objArgs, new UID02802AE()).Wxf.Rows.Count);
 
 			Event("RETRIEVE:PICKUP", "VIEW", "ZZEventOpts", (String)objWxf.Rows[0]["PK_DATA"]);
 			Assert.Equal("VQ0000000003", Field("VQT_NO"));
