@@ -134,13 +134,13 @@ namespace Ixlelin.UserPanel
             {
 				// ZZEventOpts holds '|'-separated name=value pairs with Base64 values. Only VQT_NO
 				// is read, which matches the "VQT_NO=..." pair built by UID02802AE.PK_DATA.
-				Spliter 		performer 		= new Spliter(_UID02802AV.ZZEventOpts);
-				performer.Separator = '|';
-				performer.Separatorb = '=';
-				performer.DecodeBase64 = true;
-				performer.Split();
+				Spliter objSpliter = new Spliter(_UID02802AV.ZZEventOpts);
+				objSpliter.Separator = '|';
+				objSpliter.Separatorb = '=';
+				objSpliter.DecodeBase64 = true;
+				objSpliter.Split();
 
-                entity.VQT_NO = (String)performer["VQT_NO"];  /* as PK_QUOTATION_NO */
+                entity.VQT_NO = (String)objSpliter["VQT_NO"];  /* as PK_QUOTATION_NO */
             	
             }
             else if (cDefined_Code == "ACTIVETAB")
@@ -151,7 +151,7 @@ namespace Ixlelin.UserPanel
             	_UID02802AV.ZZWebOption = _UID02802AV.ZZPanels["UID02802A", "column"];
 				_UID02802AV.ZZEventStage = _UID02802AV.ZZPanels["UID02802A", "stage"];
 				oWebWxfPanel.VIEW_STATUS = _UID02802AV.ZZPanels.getVContexts("UID02802A", "view_status");
-				entity.VQT_NO = (String)_UID02802AV.ZZPanels["UID02802A","XVQT_NO"];  /* as PK_QUOTATION_NO */			
+				entity.VQT_NO = _UID02802AV.ZZPanels["UID02802A","XVQT_NO"];  /* as PK_QUOTATION_NO */			
             }
             /* --------------------------------------------------- */
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
@@ -437,7 +437,6 @@ namespace Ixlelin.UserPanel
 			// The view must be initialised first, because the database name, event arguments,
 			// status and logon id below are all read from it.
 			_UID02802AV.OnInit(objHttpContext);
-			base.DbName = _UID02802AV.DbName;
 
 			/* CalmeRel Enterprise System Data -------------------- */
 			base.DbName = _UID02802AV.DbName;
