@@ -630,9 +630,8 @@ namespace Ixlelin.UserPanel
             Wxf objWxf = new Wxf();
 
             objWxf.XDeclareStart();
-            foreach (AttributeMapping objOMapping in objQuery.AttributeMappings)
+            foreach (AttributeMapping objAttributeMapping in objQuery.AttributeMappings)
             {
-                AttributeMapping objAttributeMapping = objOMapping;
                 objWxf.XDeclare(objAttributeMapping);
             }
             objWxf.XDeclareFinal();
@@ -650,9 +649,8 @@ namespace Ixlelin.UserPanel
                 PK_DATA = "";
                 objWxf.AddNew();
                 i = 0;
-                foreach (AttributeMapping objOMapping in objQuery.AttributeMappings)
+                foreach (AttributeMapping objAttributeMapping in objQuery.AttributeMappings)
                 {
-                    AttributeMapping objAttributeMapping = objOMapping;
                     objObject = queryRows[i];
                     objWxf[objAttributeMapping.Name] = objObject;
 
@@ -661,7 +659,7 @@ namespace Ixlelin.UserPanel
                     if (objZZCOLUMN.PK_COLUMN_BIT)
                     {
                         if (PK_DATA != ""){ PK_DATA += "|"; }
-                        PK_DATA += "" + Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + objObject) + "";
+                        PK_DATA += Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + objObject);
                     }
                     i += 1;
                 }
@@ -802,12 +800,12 @@ namespace Ixlelin.UserPanel
             	if (objEventArgs.UDEF_CODE == "CANCEL")
 				{
 					//Panel
-					_Entity.DATA_STATUS_CODE = ""+"Verified"+"";
+					_Entity.DATA_STATUS_CODE = "Verified";
 				}
             }
             else
             {
-                VQTHDTMEntity objEntity = (VQTHDTMEntity)objHeaderContainer[0];
+                VQTHDTMEntity objEntity = objHeaderContainer[0];
 
                 ZZTrace.IXLELIN_DEBUG_LOG = true;
                 
@@ -882,7 +880,7 @@ namespace Ixlelin.UserPanel
                     }
                 } 
 
-                _Entity.DATA_STATUS_CODE = ""+"Verified"+"";
+                _Entity.DATA_STATUS_CODE = "Verified";
             }
             return _Entity;
         }
@@ -1020,7 +1018,7 @@ namespace Ixlelin.UserPanel
                     //do nothing for default.
                 }
             }
-            _Entity.DATA_STATUS_CODE = ""+"Verified"+"";
+            _Entity.DATA_STATUS_CODE = "Verified";
             return _Entity;
         }
         #endregion
@@ -1139,7 +1137,7 @@ namespace Ixlelin.UserPanel
             			_Entity.USECURITY_CODE4 = objVQTHDTM.ZSECURITY_CODE4;
             			_Entity.USECURITY_CODE5 = objVQTHDTM.ZSECURITY_CODE5;
             			_Entity.USECURITY_CODE6 = objVQTHDTM.ZSECURITY_CODE6;
-                    _Entity.DATA_STATUS_CODE = ""+"Verified"+"";
+                    _Entity.DATA_STATUS_CODE = "Verified";
                 }
                 else
                 {
