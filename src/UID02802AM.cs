@@ -1196,8 +1196,7 @@ namespace Ixlelin.UserPanel
                     List<EntityObject> objEntityContainerDTL = Trans.RetrieveEntitys(objRetrieveEntityDTL);
                     for (int i = 0; i < objEntityContainerDTL.Count; i++)
                     {
-                        VQTDTLMEntity MfgDTL = (VQTDTLMEntity)objEntityContainerDTL[i];
-                        Trans.DeleteEntity(MfgDTL);
+                        Trans.DeleteEntity(objEntityContainerDTL[i]);
                     }
 
                     // VQTMIT
@@ -1207,8 +1206,7 @@ namespace Ixlelin.UserPanel
                     objEntityContainerDTL = Trans.RetrieveEntitys(objRetrieveEntityDTL);
                     for (int i = 0; i < objEntityContainerDTL.Count; i++)
                     {
-                        VQTMITMEntity MfgDTL = (VQTMITMEntity)objEntityContainerDTL[i];
-                        Trans.DeleteEntity(MfgDTL);
+                        Trans.DeleteEntity(objEntityContainerDTL[i]);
                     }
                 }
                 else
